@@ -66,11 +66,11 @@ public class stage_slct_tests {
 		stage_slct s = Program.load_scene ("", 12, "A");
 		StringWriter post = new StringWriter ();
 		Console.SetOut (post);
-		s.gameObject.SendMessage ("OnTweet");
 		string image = Application.persistentDataPath + "/image.png";
+		File.WriteAllText (image, "old");
+		s.gameObject.SendMessage ("OnTweet");
 		Assert.Contains ("STAGE-12をランクAでクリア！", post.ToString ());
-		Assert.Contains (image, post.ToString ());
-		Assert.True (new FileInfo (image).Length > 0);
+		Assert.Contains (image + " (68 bytes)", post.ToString ());
 	}
 
 	[Fact]

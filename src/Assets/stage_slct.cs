@@ -244,6 +244,7 @@ public class stage_slct : MonoBehaviour {
 	private IEnumerator Share()
 	{
 		//スクリーンショットをとる
+		File.Delete(imagePath);
 		Application.CaptureScreenshot("image.png");
 		
 		//スクリーンショットの保存待ち
